@@ -1,0 +1,97 @@
+using System;
+
+using Newtonsoft.Json;
+
+namespace VELRATO.TorvoVio.AndroidApp.Models
+{
+    [Serializable]
+    public class SectionModel
+    {
+        #region Properties
+
+        public int ID { get; set; }
+
+        public string Name { get; set; }
+
+        public int APID { get; set; }
+
+        public bool IsArticle { get; set; }
+
+        public int ArticleID { get; set; }
+
+        public bool IsAllegedDiscrepanciesSection { get; set; }
+
+        public string URL { get; set; }
+
+        public string AlternateURL { get; set; }
+
+        public bool IsSeparator { get; set; }
+        /// <summary>
+        /// A section counts as an external link whenever URL holds any non-blank text, regardless
+        /// of IsArticle or IsSeparator.
+        /// </summary>
+        public bool IsExternalLink => !string.IsNullOrWhiteSpace(URL);
+
+        [JsonIgnore]
+        public int IconResource
+        {
+            get
+            {
+                // Matching is on the exact display name, case and punctuation included; a renamed
+                // section from the service falls through to 0, meaning no icon.
+                switch (Name)
+                {
+                    // Some cases return raw resource ids rather than Resource.Drawable fields;
+                    // those ids are only valid for the build whose generated Resource class they
+                    // came from.
+                    case "America's Culture War":
+                        return 2131099744;
+                    case "Deity of Christ":
+                        return Resource.Drawable.ic_deity_of_christ;
+                    case "Doctrinal Matters":
+                        return Resource.Drawable.ic_doctrinal;
+                    case "Inspiration of the Bible":
+                        return 2131099746;
+                    case "Creation Vs. Evolution":
+                        return Resource.Drawable.ic_creation;
+                    case "Alleged Discrepancies":
+                        return Resource.Drawable.ic_alleged;
+                    case "Islam and Other World Religions":
+                        return Resource.Drawable.ic_islam;
+                    case "Existence of God":
+                        return Resource.Drawable.ic_god;
+                    case "Bookmarks":
+                        return Resource.Drawable.ic_bookmarks;
+                    case "A.P. Curriculum":
+                        return 2131099745;
+                    case "Advanced Bible Reader":
+                        return 2131099742;
+                    case "Email Newsletter":
+                        return 2131099752;
+                    case "Facebook":
+                        return Resource.Drawable.ic_facebook;
+                    case "PDF Books":
+                        return 2131099757;
+                    case "Store":
+                        return Resource.Drawable.ic_store;
+                    case "About A.P.":
+                        return Resource.Drawable.ic_about;
+                    case "Donation":
+                        return Resource.Drawable.ic_donation;
+                    case "Newest Articles":
+                        return Resource.Drawable.ic_new;
+                    default:
+                        return 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Excluded from JSON so the handler is never serialized or expected from the service.
+        /// </summary>
+        [JsonIgnore]
+        public Action<object, EventArgs> NewPageHandler { get; set; }
+
+        #endregion
+    }
+}

@@ -136,6 +136,9 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
                     webView.Settings.JavaScriptEnabled = true;
                 }
 
+                // Web links stay in the view; other schemes, such as mailto:, open outside the app.
+                webView.SetWebViewClient(new MobileWebViewClient());
+
                 WebServices.GetArticleWithHTML(this, _articleID, fontSize, (article) =>
                 {
                     _articleModelWithHTML = article;

@@ -7,6 +7,7 @@ using Android.Views;
 using Android.Widget;
 using VELRATO.TorvoVio.AndroidApp.Extensions;
 using VELRATO.TorvoVio.AndroidApp.User;
+using VELRATO.TorvoVio.AndroidApp.Web;
 using Newtonsoft.Json;
 using System.Linq;
 

@@ -8,6 +8,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using VELRATO.TorvoVio.AndroidApp.Extensions;
+using VELRATO.TorvoVio.AndroidApp.Web;
 using VELRATO.TorvoVio.AndroidApp.Models;
 using Newtonsoft.Json;
 
@@ -78,9 +79,7 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
 
                 WebServices.GetSections(this, (models) =>
                 {
-                    // Unlike the branch above, this path does not filter out a server section
-                    // named Newest Articles.
-                    homeSections.AddRange(models.ToList());
+                    homeSections.AddRange(models.Where(i => i.Name != _newestArticlesName));
 
                     var completeSectionsList = BuildHomeModels(homeSections);
 

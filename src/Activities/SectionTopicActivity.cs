@@ -7,6 +7,7 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using VELRATO.TorvoVio.AndroidApp.Extensions;
+using VELRATO.TorvoVio.AndroidApp.Web;
 using VELRATO.TorvoVio.AndroidApp.Models;
 using Newtonsoft.Json;
 

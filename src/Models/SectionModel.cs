@@ -62,7 +62,7 @@ namespace VELRATO.TorvoVio.AndroidApp.Models
                         return Resource.Drawable.ic_god;
                     case "Bookmarks":
                         return Resource.Drawable.ic_bookmarks;
-                    case "A.P. Curriculum":
+                    case "Contoso Curriculum":
                         return 2131099745;
                     case "Advanced Bible Reader":
                         return 2131099742;
@@ -74,7 +74,7 @@ namespace VELRATO.TorvoVio.AndroidApp.Models
                         return 2131099757;
                     case "Store":
                         return Resource.Drawable.ic_store;
-                    case "About A.P.":
+                    case "About Contoso":
                         return Resource.Drawable.ic_about;
                     case "Donation":
                         return Resource.Drawable.ic_donation;

@@ -44,9 +44,9 @@ namespace TorvoVio.Tests
         public void Browse_SectionTopicsArticle()
         {
             Start();
-            Assert.EndsWith("<ic_deity_of_christ>\nDeity of Christ\n#0 The Trinity\n#1 The Claims of Jesus", Do("tap 1").ReplaceLineEndings());
-            Assert.EndsWith("Deity of Christ\nThe Claims of Jesus\n#0 Jesus Claimed to Be God", Do("tap 1").ReplaceLineEndings());
-            Assert.Contains("<h1>Jesus Claimed to Be God</h1><p>What Jesus said of himself.</p>", Do("tap 0"));
+            Assert.EndsWith("<ic_creation>\nCreation Vs. Evolution\n#0 The Age of the Earth\n#1 Design in Nature", Do("tap 3").ReplaceLineEndings());
+            Assert.EndsWith("Creation Vs. Evolution\nDesign in Nature\n#0 Design in the Living Cell", Do("tap 1").ReplaceLineEndings());
+            Assert.Contains("<h1>Design in the Living Cell</h1><p>What the cell shows of design.</p>", Do("tap 0"));
         }
 
         [Fact]

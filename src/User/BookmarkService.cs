@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -20,10 +19,7 @@ namespace VELRATO.TorvoVio.AndroidApp.User
         /// </summary>
         public static void Init()
         {
-            var folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify);
-            FileHelper.CreateDirectory(folder);
-            _path = Path.Combine(folder, "Bookmarks.json");
-            FileHelper.CreateFile(_path);
+            _path = FileHelper.CreatePersonalFile("Bookmarks.json");
         }
 
         public static List<ArticleBookmark> All()

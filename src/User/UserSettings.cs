@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using VELRATO.TorvoVio.AndroidApp.Extensions;
 using VELRATO.TorvoVio.AndroidApp.FileSystem;
@@ -18,10 +17,7 @@ namespace VELRATO.TorvoVio.AndroidApp.User
         /// </summary>
         public static void Init()
         {
-            var folder = Environment.GetFolderPath(Environment.SpecialFolder.Personal, Environment.SpecialFolderOption.DoNotVerify);
-            FileHelper.CreateDirectory(folder);
-            _path = Path.Combine(folder, "UserSettings.json");
-            FileHelper.CreateFile(_path);
+            _path = FileHelper.CreatePersonalFile("UserSettings.json");
         }
 
         /// <summary>

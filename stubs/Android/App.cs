@@ -48,7 +48,7 @@ namespace Android.App
     }
 
     [Flags]
-    public enum ActionBarDisplayOptions { UseLogo = 1, ShowHome = 2, HomeAsUp = 4, ShowTitle = 8, ShowCustom = 16 }
+    public enum ActionBarDisplayOptions { ShowCustom = 16 }
 
     public class ActionBar
     {

@@ -29,7 +29,6 @@ namespace Android.Content
         internal Type Component { get; }
         public string Action { get; }
         public Net.Uri Data { get; }
-        public ActivityFlags Flags { get; private set; }
 
         public Intent PutExtra(string name, string value)
         {
@@ -39,11 +38,7 @@ namespace Android.Content
 
         public string GetStringExtra(string name) => _extras.GetValueOrDefault(name);
 
-        public Intent AddFlags(ActivityFlags flags)
-        {
-            Flags |= flags;
-            return this;
-        }
+        public Intent AddFlags(ActivityFlags flags) => this;
     }
 
     [Flags]
@@ -83,11 +78,7 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        public Color(int r, int g, int b) => (R, G, B) = ((byte)r, (byte)g, (byte)b);
-
-        public byte R { get; }
-        public byte G { get; }
-        public byte B { get; }
+        public Color(int r, int g, int b) { }
     }
 }
 
@@ -97,9 +88,7 @@ namespace Android.Graphics.Drawables
 
     public class ColorDrawable : Drawable
     {
-        public ColorDrawable(Color color) => Color = color;
-
-        public Color Color { get; }
+        public ColorDrawable(Color color) { }
     }
 }
 

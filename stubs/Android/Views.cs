@@ -121,7 +121,7 @@ namespace Android.Views
 
 namespace Android.Views.InputMethods
 {
-    public enum HideSoftInputFlags { None = 0, ImplicitOnly = 1 }
+    public enum HideSoftInputFlags { None = 0 }
 
     /// <summary>The text device has no soft keyboard, so there is nothing to hide.</summary>
     public class InputMethodManager

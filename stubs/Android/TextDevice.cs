@@ -123,7 +123,7 @@ namespace StandIn
             _notices.Clear();
             if (Top == null)
                 return screen.Append("(the app is closed)").ToString();
-            screen.AppendLine($"== {Top.GetType().Name} == bar: " + string.Join(" ", Visible(Top.ActionBar.CustomView).Select(Describe).Where(s => s != "")));
+            screen.AppendLine($"== {Top.GetType().Name} == bar: " + Line(Top.ActionBar.CustomView));
             Print(Top.ContentView, screen);
             if (_offer is var (title, choices))
                 screen.AppendLine($"?? {title} [" + string.Join("] [", choices.Select(c => c.Text)) + "]");
@@ -137,7 +137,7 @@ namespace StandIn
             if (view is ListView list)
             {
                 for (int i = 0; i < list.Views.Count; i++)
-                    screen.AppendLine($"#{i}{(list.Adapter.IsEnabled(i) ? "" : " (not tappable)")} " + string.Join(" ", Visible(list.Views[i]).Select(Describe).Where(s => s != "")));
+                    screen.AppendLine($"#{i}{(list.Adapter.IsEnabled(i) ? "" : " (not tappable)")} " + Line(list.Views[i]));
                 return;
             }
             if (Describe(view) is var text && text != "")
@@ -145,6 +145,9 @@ namespace StandIn
             foreach (var child in view.Children)
                 Print(child, screen);
         }
+
+        /// <summary>A view and what it holds on one line, as the bar and a list row show.</summary>
+        static string Line(View view) => string.Join(" ", Visible(view).Select(Describe).Where(s => s != ""));
 
         static string Describe(View view) => view switch
         {

@@ -7,7 +7,7 @@ namespace VELRATO.TorvoVio.AndroidApp
 	public class MobileWebViewClient : WebViewClient
     {
         /// <summary>
-        /// Web links stay in the WebView; any other scheme goes to whatever app handles it.
+        /// Web links stay in the WebView; any other scheme goes to whatever app handles it, if one does.
         /// </summary>
         public override bool ShouldOverrideUrlLoading(WebView view, string url)
         {
@@ -19,8 +19,14 @@ namespace VELRATO.TorvoVio.AndroidApp
             Intent urlIntent = new Intent(Intent.ActionView, Android.Net.Uri.Parse(url));
             // NewTask is set because the starting context may not be an Activity.
             urlIntent.AddFlags(ActivityFlags.NewTask);
-            // Throws if no installed app handles the scheme.
-            view.Context.StartActivity(urlIntent);
+            try
+            {
+                view.Context.StartActivity(urlIntent);
+            }
+            catch (ActivityNotFoundException)
+            {
+                // No installed app handles the scheme; the link is left unopened.
+            }
             return true;
         }
     }

@@ -112,13 +112,14 @@ namespace TorvoVio.Tests
         }
 
         [Fact]
-        public void ExternalLinks_AskFirst_OkayOpensOutside_CancelStays()
+        public void ExternalLinks_AskFirst_OkayOpensOutside_OrTheWebAddressWithoutAnApp_CancelStays()
         {
             Start();
             Assert.Equal(Home, Do("tap 6").ReplaceLineEndings());
             Assert.EndsWith("?? You are about to leave the Contoso Mobile app and visit a web page. [Okay] [Cancel]", Do("tap 7"));
             Assert.Equal(Home, Do("pick Cancel").ReplaceLineEndings());
             Assert.StartsWith(">> opened outside the app: http://www.contoso-lessons.example/\n" + Home, Do("tap 7", "pick Okay").ReplaceLineEndings());
+            Assert.StartsWith(">> opened outside the app: http://www.facebook.com/Contoso\n" + Home, Do("tap 10", "pick Okay").ReplaceLineEndings());
         }
 
         [Fact]
@@ -130,12 +131,13 @@ namespace TorvoVio.Tests
         }
 
         [Fact]
-        public void ArticleLinks_HttpLoadsInTheView_MailtoOpensOutside()
+        public void ArticleLinks_HttpLoadsInTheView_MailtoOpensOutside_AnUnhandledSchemeStays()
         {
             Start();
             Do("tap 0", "tap 1");
             Assert.EndsWith("(loaded http://www.example.org/claims)", Do("link http://www.example.org/claims"));
             Assert.StartsWith(">> opened outside the app: mailto:editor@example.org\n" + ArticleBar, Do("link mailto:editor@example.org").ReplaceLineEndings());
+            Assert.StartsWith(ArticleBar, Do("link market://details?id=org.example.reader"));
         }
     }
 }

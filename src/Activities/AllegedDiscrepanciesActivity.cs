@@ -9,7 +9,7 @@ using VELRATO.TorvoVio.AndroidApp.Web;
 
 namespace VELRATO.TorvoVio.AndroidApp.Activities
 {
-    [Activity(Icon = "@drawable/ic_logo", Label = "@string/Mobile", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+    [Activity(Icon = "@drawable/ic_logo", Label = "@string/Mobile", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class AllegedDiscrepanciesActivity : Activity
     {
         private ListView _listView;

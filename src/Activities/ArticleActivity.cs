@@ -11,9 +11,9 @@ using VELRATO.TorvoVio.AndroidApp.Web;
 namespace VELRATO.TorvoVio.AndroidApp.Activities
 {
     /// <summary>
-    /// Orientation changes don't recreate the activity, so the article isn't reloaded on rotation.
+    /// Orientation and screen size changes don't recreate the activity, so the article isn't reloaded on rotation.
     /// </summary>
-    [Activity(Icon = "@drawable/ic_logo", Label = "@string/Mobile", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+    [Activity(Icon = "@drawable/ic_logo", Label = "@string/Mobile", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class ArticleActivity : Activity
     {
         private int _articleID;
@@ -92,13 +92,18 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
             {
                 bookmarkButton.Click += (object sender, System.EventArgs args) =>
                 {
+                    // Nothing to bookmark until the HTML callback has run.
+                    if (_articleModelWithHTML == null)
+                    {
+                        return;
+                    }
+
                     // Checked at click time, so the button reflects the state before this toggle.
                     var isBookmarked = BookmarkService.Exists(_articleID);
 
                     if (!isBookmarked)
                     {
-                        // Uses the loaded article; a tap before the HTML callback has run finds
-                        // _articleModelWithHTML still null.
+                        // Uses the loaded article.
                         BookmarkService.Add(new ArticleBookmark{ ID = _articleID, Name = _articleModelWithHTML.Name, Content = _articleModelWithHTML.HTMLContent});
                     }
                     else

@@ -10,10 +10,10 @@ using VELRATO.TorvoVio.AndroidApp.Web;
 namespace VELRATO.TorvoVio.AndroidApp.Activities
 {
     /// <summary>
-    /// Handling orientation changes itself keeps OnCreate, and so the web request, from running
+    /// Handling orientation and screen size changes itself keeps OnCreate, and so the web request, from running
     /// again on rotation.
     /// </summary>
-    [Activity(Icon = "@drawable/ic_logo", Label = "@string/Mobile", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation)]
+    [Activity(Icon = "@drawable/ic_logo", Label = "@string/Mobile", ConfigurationChanges = Android.Content.PM.ConfigChanges.Orientation | Android.Content.PM.ConfigChanges.ScreenSize)]
     public class NewestArticlesActivity : Activity
     {
         private ListView _listView;

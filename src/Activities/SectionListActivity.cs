@@ -102,12 +102,19 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
 
                 builder.SetPositiveButton("Okay", (s, t) =>
                 {
-                    // Only URL is opened; AlternateURL is not used here.
+                    // URL is opened; AlternateURL only when no installed app handles URL's scheme.
                     var uri = Android.Net.Uri.Parse(section.URL);
 
                     var intent = new Intent(Intent.ActionView, uri);
 
-                    StartActivity(intent);
+                    try
+                    {
+                        StartActivity(intent);
+                    }
+                    catch (ActivityNotFoundException)
+                    {
+                        StartActivity(new Intent(Intent.ActionView, Android.Net.Uri.Parse(section.AlternateURL)));
+                    }
                 });
 
                 builder.SetNegativeButton("Cancel", (s, t) => { });

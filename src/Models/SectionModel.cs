@@ -41,17 +41,14 @@ namespace VELRATO.TorvoVio.AndroidApp.Models
                 // section from the service falls through to 0, meaning no icon.
                 switch (Name)
                 {
-                    // Some cases return raw resource ids rather than Resource.Drawable fields;
-                    // those ids are only valid for the build whose generated Resource class they
-                    // came from.
                     case "America's Culture War":
-                        return 2131099744;
+                        return Resource.Drawable.ic_culture_war;
                     case "Deity of Christ":
                         return Resource.Drawable.ic_deity_of_christ;
                     case "Doctrinal Matters":
                         return Resource.Drawable.ic_doctrinal;
                     case "Inspiration of the Bible":
-                        return 2131099746;
+                        return Resource.Drawable.ic_inspiration;
                     case "Creation Vs. Evolution":
                         return Resource.Drawable.ic_creation;
                     case "Alleged Discrepancies":
@@ -63,15 +60,15 @@ namespace VELRATO.TorvoVio.AndroidApp.Models
                     case "Bookmarks":
                         return Resource.Drawable.ic_bookmarks;
                     case "Contoso Curriculum":
-                        return 2131099745;
+                        return Resource.Drawable.ic_curriculum;
                     case "Advanced Bible Reader":
-                        return 2131099742;
+                        return Resource.Drawable.ic_bible_reader;
                     case "Email Newsletter":
-                        return 2131099752;
+                        return Resource.Drawable.ic_newsletter;
                     case "Facebook":
                         return Resource.Drawable.ic_facebook;
                     case "PDF Books":
-                        return 2131099757;
+                        return Resource.Drawable.ic_pdf_books;
                     case "Store":
                         return Resource.Drawable.ic_store;
                     case "About Contoso":

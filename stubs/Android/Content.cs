@@ -45,12 +45,17 @@ namespace Android.Content
     public enum ActivityFlags { NewTask = 0x10000000 }
 
     public class DialogClickEventArgs : EventArgs { }
+
+    public class ActivityNotFoundException : Exception
+    {
+        public ActivityNotFoundException(string message) : base(message) { }
+    }
 }
 
 namespace Android.Content.PM
 {
     [Flags]
-    public enum ConfigChanges { KeyboardHidden = 32, Orientation = 128 }
+    public enum ConfigChanges { KeyboardHidden = 32, Orientation = 128, ScreenSize = 1024 }
 }
 
 namespace Android.OS

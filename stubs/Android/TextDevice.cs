@@ -88,11 +88,14 @@ namespace StandIn
                 _stack.RemoveAt(_stack.Count - 1);
         }
 
-        /// <summary>A class intent starts that activity once the UI thread is free; any other is opened outside the app.</summary>
+        /// <summary>A class intent starts that activity once the UI thread is free; any other is opened outside the app
+        /// when the device has an app for its scheme: a browser and a mail app.</summary>
         internal void StartActivity(Intent intent)
         {
             if (intent.Component == null)
             {
+                if (!new[] { "http:", "https:", "mailto:" }.Any(intent.Data.ToString().StartsWith))
+                    throw new ActivityNotFoundException("No app handles " + intent.Data);
                 _notices.Add($"opened outside the app: {intent.Data}");
                 return;
             }

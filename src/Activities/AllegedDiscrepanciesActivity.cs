@@ -34,9 +34,9 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
             var bibleBook = Intent.GetStringExtra("BibleBookModel").FromJSON<BibleBookModel>();
 
             // Results replace the empty placeholder list once the service responds.
-            WebServices.GetBibleBookArticles(this, bibleBook.ID, (bibleBooks) =>
+            WebServices.GetBibleBookArticles(this, bibleBook.ID, (articles) =>
             {
-                _listAdapter.Models = bibleBooks.ToList();
+                _listAdapter.Models = articles.ToList();
                 _listAdapter.NotifyDataSetChanged();
             });
         }

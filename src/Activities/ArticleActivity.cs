@@ -82,8 +82,8 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
 
             if (!string.IsNullOrWhiteSpace(articleBookmarkModelString))
             {
-                var articleModel = articleBookmarkModelString.FromJSON<ArticleBookmark>();
-                _articleID = articleModel.ID;
+                var articleBookmark = articleBookmarkModelString.FromJSON<ArticleBookmark>();
+                _articleID = articleBookmark.ID;
             }
 
             var bookmarkButton = FindViewById<Button>(Resource.Id.bookmarkbutton);

@@ -48,10 +48,10 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
             // Position indexes the adapter's current Models, so it must be the same list the view
             // is showing.
             var article = _listAdapter.Models[e.Position];
-            var articleActivity = new Android.Content.Intent(this, typeof(ArticleActivity));
+            var articleIntent = new Android.Content.Intent(this, typeof(ArticleActivity));
             // ArticleActivity reads this extra under the key "ArticleModel".
-            articleActivity.PutExtra("ArticleModel", article.ToJSON());
-            StartActivity(articleActivity);
+            articleIntent.PutExtra("ArticleModel", article.ToJSON());
+            StartActivity(articleIntent);
         }
     }
 }

@@ -20,7 +20,7 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
         {
             base.OnCreate(bundle);
 
-            // The search variant of the nav bar is used because this screen has its own search
+            // The nav bar without its search button is used because this screen has its own search
             // field.
             NavBarHelper.SetDefaultNavBarWithoutSearch(this);
 

@@ -81,9 +81,7 @@ namespace VELRATO.TorvoVio.AndroidApp.Activities
                 {
                     homeSections.AddRange(models.Where(i => i.Name != _newestArticlesName));
 
-                    var completeSectionsList = BuildHomeModels(homeSections);
-
-                    _listAdapter.Models = completeSectionsList;
+                    _listAdapter.Models = BuildHomeModels(homeSections);
                     _listAdapter.NotifyDataSetChanged();
                 }, null);
             }
